@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Makes a new group whenever none named "GruppiZombies" exists.
+/// </summary>
+public class SpawnGruppi : MonoBehaviour
+{
+    public GameObject gruppodacreare;
+
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // Matches by exact name; an instantiated prefab is named with "(Clone)", so the prefab's
+        // root must be renamed or this will spawn every frame.
+        GameObject GG = GameObject.Find("GruppiZombies");
+        if (GG == null)
+        {
+            Instantiate(gruppodacreare);
+        }
+    }
+}
