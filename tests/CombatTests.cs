@@ -55,4 +55,156 @@ public class CombatTests : SceneTest
         Assert.Equal(shown + 1, InterstitialAd.shown);
         Assert.Null(GameObject.Find("Player"));
     }
+
+    [Fact]
+    public void Pistol_EachTaggedTargetGetsItsEffect()
+    {
+        PlayerPrefs.SetInt("trovatoFucile", 1);
+        Player();
+        Zombie(new Vector3(0.4f, 1.2f, 8));
+        Engine.Frame();
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(99, zombie.Robot_health);
+        Assert.True(zombie.hitGambaSX.activeSelf);
+        zombie.transform.position = new Vector3(0, -1.2f, 8);
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(94, zombie.Robot_health);
+        Assert.True(zombie.hitHead.activeSelf);
+        Object.Destroy(zombie.gameObject);
+
+        health.player_health = 20;
+        Go("Medikit", "medikit").At(new Vector3(0, 0, 3));
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(70, health.player_health);
+        Assert.Null(GameObject.Find("Medikit"));
+
+        Go("Munizioni", "ammoFucile").At(new Vector3(0, 0, 3));
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(8, gun.MunizioniFucile);
+        Assert.Equal("fucile", PlayerPrefs.GetString("ArmaInUso"));
+        Assert.Null(GameObject.Find("Munizioni"));
+    }
+
+    [Fact]
+    public void Pistol_AmmoWithoutTheRifleIsOnlyTaken()
+    {
+        Player();
+        Go("Munizioni", "ammoFucile").At(new Vector3(0, 0, 3));
+        Engine.Frame();
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(0, gun.MunizioniFucile);
+        Assert.Equal("pistola", PlayerPrefs.GetString("ArmaInUso", "pistola"));
+        Assert.Null(GameObject.Find("Munizioni"));
+    }
+
+    [Fact]
+    public void Pistol_MetalGetsADecalAndARigidbodyIsPushed()
+    {
+        Player();
+        gun.metalHit = Prefab("decal").transform;
+        gun.MetalSparks = Prefab("sparks").transform;
+        var crate = Go("Cassa").At(new Vector3(0, 0, 5));
+        crate.GetComponent<SphereCollider>().material.staticFriction = 0.2f;
+        var body = crate.AddComponent<Rigidbody>();
+        Engine.Frame();
+        gun.SparaPistola(); Engine.Frame();
+        Assert.True(body.velocity.z > 0);
+        Assert.Equal(crate.transform, GameObject.Find("decal(Clone)").transform.parent);
+        Assert.NotNull(GameObject.Find("sparks(Clone)"));
+        crate.GetComponent<SphereCollider>().material.staticFriction = 0.6f;
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Single(crate.transform.Cast<Transform>());
+    }
+
+    [Fact]
+    public void Job02_RifleFiresEightRoundsThenFallsBackToAFullPistol()
+    {
+        PlayerPrefs.SetString("ArmaInUso", "fucile");
+        PlayerPrefs.SetInt("munizioniFucile", 8);
+        Player();
+        Zombie(new Vector3(0, 0, 8));
+        Engine.Frame();
+        Assert.Equal(8, Shown(rifle));
+        Assert.Equal(0, Shown(bullets));
+        for (int left = 7; left >= 0; left--)
+        {
+            gun.SparaPistola(); Engine.Frame();
+            Assert.Equal(left, Shown(rifle));
+            Assert.Equal("fucile", Played(gun));
+        }
+        Assert.Equal(100 - 8 * 9, zombie.Robot_health);
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal("pistola", PlayerPrefs.GetString("ArmaInUso"));
+        Assert.Equal(6, gun.Munizioni);
+        Assert.Equal(6, Shown(bullets));
+        Assert.Equal(0, Shown(rifle));
+    }
+
+    [Fact]
+    public void Rifle_HeadshotAddsTwentyAndMedikitSetsHundred()
+    {
+        PlayerPrefs.SetString("ArmaInUso", "fucile");
+        PlayerPrefs.SetInt("munizioniFucile", 8);
+        Player();
+        Zombie(new Vector3(0, -1.2f, 8));
+        Engine.Frame();
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(60, zombie.Robot_health);
+        Object.Destroy(zombie.gameObject);
+        health.player_health = 150;
+        Go("Medikit", "medikit").At(new Vector3(0, 0, 3));
+        gun.SparaPistola(); Engine.Frame();
+        Assert.Equal(100, health.player_health);
+    }
+
+    [Theory]
+    [InlineData("facile", 100, 95)]
+    [InlineData("normale", 200, 195)]
+    [InlineData("difficile", 300, 0)]
+    public void Zombie_HealthByDifficultyAndHeadshotKillsOnDifficile(string difficolta, float start, float afterHeadshot)
+    {
+        PlayerPrefs.SetString("difficolt\u00E0", difficolta);
+        Player();
+        Zombie(new Vector3(0, -1.2f, 8));
+        Engine.Frame();
+        Assert.Equal(start, zombie.Robot_health);
+        gun.SparaPistola();
+        Assert.Equal(afterHeadshot, zombie.Robot_health);
+    }
+
+    [Fact]
+    public void Zombie_DamageByWeapon()
+    {
+        Player();
+        Zombie(new Vector3(0, 0, 8));
+        Engine.Frame();
+        Assert.Equal((1, 5), (zombie.gun_damage, zombie.gun_damage_Headshot));
+        PlayerPrefs.SetInt("Magnum", 1);
+        Engine.Frame();
+        Assert.Equal((100, 100), (zombie.gun_damage, zombie.gun_damage_Headshot));
+        PlayerPrefs.SetString("ArmaInUso", "fucile");
+        Engine.Frame();
+        Assert.Equal((5, 20), (zombie.gun_damage, zombie.gun_damage_Headshot));
+    }
+
+    [Fact]
+    public void Job03_CrosshairsTurnRedOnHandledTagsOnly()
+    {
+        Player();
+        var mirino = Go("mirino").AddComponent<UnityEngine.UI.Image>();
+        var lente = Go("lente").AddComponent<UnityEngine.UI.Image>();
+        var hand = Go("Mano");
+        hand.AddComponent<mano>().camera1 = cam.transform;
+        var thing = Go("Cosa", "Zombie").At(new Vector3(0, 0, 4));
+        Engine.Frame();
+        Assert.Equal(Color.red, mirino.color);
+        Assert.Equal(Color.white, lente.color);
+        thing.tag = "volante";
+        Engine.Frame();
+        Assert.Equal(Color.white, mirino.color);
+        Assert.Equal(Color.red, lente.color);
+        thing.tag = "Untagged";
+        Engine.Frame();
+        Assert.Equal(Color.white, lente.color);
+    }
 }

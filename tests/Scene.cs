@@ -107,3 +107,16 @@ public abstract class SceneTest
         return z;
     }
 }
+
+public static class SceneExtensions
+{
+    /// <summary>A solid object with a sphere collider at a position, as a level places it.</summary>
+    public static GameObject At(this GameObject g, Vector3 pos, float radius = 0.5f, bool trigger = false)
+    {
+        g.transform.position = pos;
+        var c = g.AddComponent<SphereCollider>();
+        c.radius = radius;
+        c.isTrigger = trigger;
+        return g;
+    }
+}
