@@ -64,6 +64,7 @@ public abstract class SceneTest
         cam.AddComponent<AudioSource>();
         gun = cam.AddComponent<Gun>();
         gun.isSurviveMode = survive;
+        gun.Munizioni = 6;
         gun.Light = cam.AddComponent<Light>();
         gun.camera1 = cam.transform;
         var hud = Go("HUD");
