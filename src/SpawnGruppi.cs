@@ -18,12 +18,12 @@ public class SpawnGruppi : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Matches by exact name; an instantiated prefab is named with "(Clone)", so the prefab's
-        // root must be renamed or this will spawn every frame.
+        // Matches by exact name; the copy is named "GruppiZombies" too, since an instantiated
+        // prefab is named with "(Clone)" and would be made again every frame.
         GameObject GG = GameObject.Find("GruppiZombies");
         if (GG == null)
         {
-            Instantiate(gruppodacreare);
+            Instantiate(gruppodacreare).name = "GruppiZombies";
         }
     }
 }
