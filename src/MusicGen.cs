@@ -10,7 +10,7 @@ public class MusicGen : MonoBehaviour {
     public GameObject musica;
 
     void Start () {
-        
+        CreateMusicClone();
 	}
     public void LoadS(string Scena)
     {
