@@ -226,7 +226,6 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1;
-        public static float time => (float)Engine.clock;
     }
 
     public static class PlayerPrefs
@@ -238,7 +237,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
     }
 

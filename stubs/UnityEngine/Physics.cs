@@ -26,16 +26,15 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public Vector3 velocity;
         public bool freezeRotation;
 
-        public void AddForceAtPosition(Vector3 force, Vector3 position) => velocity += force / mass;
+        public void AddForceAtPosition(Vector3 force, Vector3 position) => velocity += force;
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
         {
             var d = transform.position - explosionPosition;
             if (d.magnitude > explosionRadius) return;
-            velocity += d.normalized * (explosionForce * (1 - d.magnitude / explosionRadius) / mass);
+            velocity += d.normalized * (explosionForce * (1 - d.magnitude / explosionRadius));
         }
     }
 
