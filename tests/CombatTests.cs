@@ -163,7 +163,7 @@ public class CombatTests : SceneTest
     [InlineData("difficile", 300, 0)]
     public void Zombie_HealthByDifficultyAndHeadshotKillsOnDifficile(string difficolta, float start, float afterHeadshot)
     {
-        PlayerPrefs.SetString("difficolt\u00E0", difficolta);
+        PlayerPrefs.SetString("difficoltà", difficolta);
         Player();
         Zombie(new Vector3(0, -1.2f, 8));
         Engine.Frame();

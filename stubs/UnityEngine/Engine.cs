@@ -33,6 +33,7 @@ namespace UnityEngine
             Application.openedURL = null; Application.quitRequested = false;
             SceneManager.active = new Scene(scene, buildIndex);
             SceneManager.pending = null;
+            SceneManager.scenesInBuild.Clear();
             Random.InitState(0);
         }
 
