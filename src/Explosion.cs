@@ -3,16 +3,17 @@ using UnityEngine;
 public class Explosion : MonoBehaviour {
 
     public float Radius, Force;
+    private bool dannoFatto;
 
     void Update()
     {
-        // This runs every frame until destruction 0.2 seconds in, so overlapping zombies and
-        // players take damage on each frame of that window.
+        // This runs every frame until destruction 0.2 seconds in; overlapping zombies and players
+        // take damage on the first frame only, loose objects are pushed on each frame.
         Collider[] cols = Physics.OverlapSphere(transform.position, Radius);
         for (int i = 0; i < cols.Length; i++)
         {
             
-            if (cols[i].GetComponent<Zombie_Destroy>())
+            if (!dannoFatto && cols[i].GetComponent<Zombie_Destroy>())
             {
                 cols[i].GetComponent<Zombie_Destroy>().Robot_health -= cols[i].GetComponent<Zombie_Destroy>().explosion_damage;
             }
@@ -27,12 +28,13 @@ public class Explosion : MonoBehaviour {
                 cols[i].GetComponent<Rigidbody>().AddExplosionForce(Force, transform.position, Radius, 0.0f);
             }
 
-            if (cols[i].GetComponent<Health>())
+            if (!dannoFatto && cols[i].GetComponent<Health>())
             {
                 cols[i].GetComponent<Health>().Del();
             }
 
         }
+        dannoFatto = true;
 
         Destroy(gameObject, 0.2f);
     }

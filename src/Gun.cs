@@ -526,9 +526,9 @@ public class Gun : MonoBehaviour {
                         if (Hit.collider.CompareTag("medikit"))
                         {
                             GameObject player = GameObject.FindGameObjectWithTag("Player");
-                            // Unlike the pistol, a rifle hit on a medikit sets health to exactly
-                            // 100, which can lower it.
-                            player.GetComponent<Health>().player_health = 100;
+                            // Unlike the pistol, a rifle hit on a medikit raises health to 100;
+                            // health already above that is kept.
+                            player.GetComponent<Health>().player_health = Mathf.Max(player.GetComponent<Health>().player_health, 100);
                             GetComponent<AudioSource>().PlayOneShot(Medikit);
 
                             Destroy(Hit.collider.gameObject);
@@ -601,13 +601,7 @@ public class Gun : MonoBehaviour {
 		if (mirino != null) {
 			mirino.GetComponent<Image>().color = Color.white;
 
-			// Runs every frame, so these resets keep the muzzle light lit and the rate counter at
-			// zero for as long as "mirino" exists.
-			timeout = 0.0f;
-
 			Vector3 direction = camera1.TransformDirection(Vector3.forward + new Vector3(Random.Range(-Accuracy, Accuracy), Random.Range(-Accuracy, Accuracy), 0));
-			
-			_rateofSpeed = 0.0f;
 			
 			if (Physics.Raycast(camera1.position, direction, out Hit, 10000f))
 			{

@@ -27,11 +27,11 @@ public class MouseLookPlayer : MonoBehaviour
 		if (axes == RotationAxes.MouseXAndY)
 		{
 			{
-				// This compares the quaternion's y component, not an angle. Look input is applied
-				// only while it stays strictly between -0.4 and 0.4. Once it reaches a limit, this
-				// branch stops updating.
-				if (transform.rotation.y < 0.4f)
-					if (transform.rotation.y > -0.4f)
+				// This compares the quaternion's y component, not an angle. Look input is kept only
+				// while the rotation it gives stays strictly between -0.4 and 0.4; input that would
+				// reach a limit is undone, so the view stops there and can still turn back.
+				Vector3 angoliPrima = transform.localEulerAngles;
+				float rotationYPrima = rotationY;
 					{
 						rotationX = transform.localEulerAngles.y + CrossPlatformInputManager.GetAxis("Mouse X") * sensitivityX;
 
@@ -40,6 +40,11 @@ public class MouseLookPlayer : MonoBehaviour
 
 						transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
 					}
+				if (transform.rotation.y >= 0.4f || transform.rotation.y <= -0.4f)
+				{
+					transform.localEulerAngles = angoliPrima;
+					rotationY = rotationYPrima;
+				}
 			}
 		}
 		else if (axes == RotationAxes.MouseX)

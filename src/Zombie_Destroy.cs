@@ -101,7 +101,7 @@ public class Zombie_Destroy : MonoBehaviour {
 
 	void Update() {
 		// Update sets both damage values each frame. A magnum gives 100/100, otherwise 1/5. A
-		// "fucile" gives 5/20 and wins over the magnum.
+		// "fucile" gives 5/20 and wins over the magnum; "normale" doubles the headshot.
 		int magnumInUse = PlayerPrefs.GetInt("Magnum", 0);
 		if(magnumInUse == 1){
 			gun_damage = 100;
@@ -117,6 +117,11 @@ public class Zombie_Destroy : MonoBehaviour {
         {
             gun_damage = 5;
             gun_damage_Headshot = 20;
+        }
+        // "normale" doubles the headshot damage set above, as Start does.
+        if (difficoltà == "normale")
+        {
+            gun_damage_Headshot = gun_damage_Headshot + gun_damage_Headshot;
         }
 
         if (Robot_health <= 0) {

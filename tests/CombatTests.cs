@@ -10,6 +10,7 @@ public class CombatTests : SceneTest
     public void Job01_PistolFiresSixRoundsClicksWhenEmptyAndReloads()
     {
         Player();
+        Go("mirino").AddComponent<UnityEngine.UI.Image>();
         var z = Zombie(new Vector3(0, 0, 8));
         Engine.Frame();
         for (int left = 5; left >= 0; left--)
@@ -22,8 +23,10 @@ public class CombatTests : SceneTest
         }
         Assert.Equal(94, zombie.Robot_health);
         Assert.True(zombie.hitCorpo.activeSelf);
+        Assert.Equal(15, gun.Light.range);
         Engine.Run(0.25f);
         Assert.False(zombie.hitCorpo.activeSelf);
+        Assert.Equal(0, gun.Light.range);
         gun.SparaPistola();
         Assert.Equal("vuota", Played(gun));
         gun.RicaricaPistola();
@@ -151,7 +154,7 @@ public class CombatTests : SceneTest
         gun.SparaPistola(); Engine.Frame();
         Assert.Equal(60, zombie.Robot_health);
         Object.Destroy(zombie.gameObject);
-        health.player_health = 150;
+        health.player_health = 50;
         Go("Medikit", "medikit").At(new Vector3(0, 0, 3));
         gun.SparaPistola(); Engine.Frame();
         Assert.Equal(100, health.player_health);
@@ -159,7 +162,7 @@ public class CombatTests : SceneTest
 
     [Theory]
     [InlineData("facile", 100, 95)]
-    [InlineData("normale", 200, 195)]
+    [InlineData("normale", 200, 190)]
     [InlineData("difficile", 300, 0)]
     public void Zombie_HealthByDifficultyAndHeadshotKillsOnDifficile(string difficolta, float start, float afterHeadshot)
     {

@@ -105,7 +105,10 @@ public class MenuTests : SceneTest
         Input.axes["Mouse Y"] = 0;
         Engine.Run(0.2f);
         Assert.Equal(300, player.transform.localEulerAngles.x, 2);
-        Assert.Equal(60, player.transform.localEulerAngles.y, 2);
+        Assert.Equal(45, player.transform.localEulerAngles.y, 2);
+        Input.axes["Mouse X"] = -1;
+        Engine.Frame();
+        Assert.Equal(30, player.transform.localEulerAngles.y, 2);
     }
 
     [Fact]

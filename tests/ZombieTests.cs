@@ -142,7 +142,7 @@ public class ZombieTests : SceneTest
         Assert.Null(GameObject.Find("Esplosione(Clone)"));
         Assert.NotNull(GameObject.Find("Barile"));
         float hp = health.player_health, zhp = zombie.Robot_health;
-        Assert.True(hp <= 100 - 2 * 4 && zhp <= 100 - 2 * 30);
+        Assert.Equal((96f, 70f), (hp, zhp));
         Assert.True(crate.GetComponent<Rigidbody>().velocity.y > 0);
         Engine.Run(0.3f);
         Assert.Null(GameObject.Find("Barile"));

@@ -127,6 +127,7 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(Math.PI / 180), Rad2Deg = (float)(180 / Math.PI);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Round(float f) => (float)Math.Round(f);
+        public static float Max(float a, float b) => a > b ? a : b;
     }
 
     public static class Random
