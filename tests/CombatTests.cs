@@ -7,7 +7,7 @@ using Xunit;
 public class CombatTests : SceneTest
 {
     [Fact]
-    public void Job01_PistolFiresSixRoundsClicksWhenEmptyAndReloads()
+    public void PistolFiresSixRoundsClicksWhenEmptyAndReloads()
     {
         Player();
         Go("mirino").AddComponent<UnityEngine.UI.Image>();
@@ -37,7 +37,7 @@ public class CombatTests : SceneTest
     }
 
     [Fact]
-    public void Job08_PlayerDiesPlaysDieShowsTheAdAndLoadsGameOver()
+    public void PlayerDiesPlaysDieShowsTheAdAndLoadsGameOver()
     {
         PlayerPrefs.SetFloat("HPplayer", 260);
         Player();
@@ -120,7 +120,7 @@ public class CombatTests : SceneTest
     }
 
     [Fact]
-    public void Job02_RifleFiresEightRoundsThenFallsBackToAFullPistol()
+    public void RifleFiresEightRoundsThenFallsBackToAFullPistol()
     {
         PlayerPrefs.SetString("ArmaInUso", "fucile");
         PlayerPrefs.SetInt("munizioniFucile", 8);
@@ -191,7 +191,7 @@ public class CombatTests : SceneTest
     }
 
     [Fact]
-    public void Job03_CrosshairsTurnRedOnHandledTagsOnly()
+    public void CrosshairsTurnRedOnHandledTagsOnly()
     {
         Player();
         var mirino = Go("mirino").AddComponent<UnityEngine.UI.Image>();

@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : SceneTest
 {
     [Fact]
-    public void Job17_DifficultyChoiceIsSavedAndStartsANewGame()
+    public void DifficultyChoiceIsSavedAndStartsANewGame()
     {
         var d = Go("Difficolta").AddComponent<sceltadiff>();
         PlayerPrefs.SetString("UltimoLivello", "livello3");
@@ -33,7 +33,7 @@ public class MenuTests : SceneTest
     static int Highlighted(Image[] images) => System.Array.FindIndex(images, i => i.color.Equals(Color.white));
 
     [Fact]
-    public void Job18_CameraSpeedIsSavedHighlightedAndSetsTheSensitivity()
+    public void CameraSpeedIsSavedHighlightedAndSetsTheSensitivity()
     {
         var images = Options<velocitàContr>(out var panel);
         var buttons = Go("Velocita").AddComponent<controllerSpeed>();
@@ -70,7 +70,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job19_BrightnessIsSavedHighlightedAndLightsUp()
+    public void BrightnessIsSavedHighlightedAndLightsUp()
     {
         var images = Options<luminosità>(out var panel);
         var lights = Go("Luci").AddComponent<prefabLuminoisita>();
@@ -91,7 +91,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job20_LookTurnsYawAndClampsPitchPlayerLookStopsAtItsLimit()
+    public void LookTurnsYawAndClampsPitchPlayerLookStopsAtItsLimit()
     {
         var look = Go("Camera").AddComponent<MouseLook>();
         var player = Go("Player").AddComponent<MouseLookPlayer>();
@@ -112,7 +112,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job21_SurviveUnlockShowsItsButtonAndUnlockedZonesShowTheirOther()
+    public void SurviveUnlockShowsItsButtonAndUnlockedZonesShowTheirOther()
     {
         var unlock = Go("Sblocca").AddComponent<salvaSurvive>();
         var survive = Go("Survive").AddComponent<ActiveSurvive>();
@@ -139,7 +139,7 @@ public class MenuTests : SceneTest
     static string Scene => SceneManager.GetActiveScene().name + SceneManager.GetActiveScene().buildIndex;
 
     [Fact]
-    public void Job22_EachLoaderLoadsItsSceneAfterItsDelay()
+    public void EachLoaderLoadsItsSceneAfterItsDelay()
     {
         SceneManager.scenesInBuild.AddRange(new[] { "Menù", "livello1", "livello2", "zona3" });
         var menu = Go("Menu");
@@ -169,7 +169,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job22_OneMusicCopyAtATimeAndNoneInTheMenu()
+    public void OneMusicCopyAtATimeAndNoneInTheMenu()
     {
         var music = Prefab("Musica");
         music.AddComponent<Indistruttibile>();
@@ -191,7 +191,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job22_LoadingTextAndFadeShowAfterOneAndAHalfSeconds()
+    public void LoadingTextAndFadeShowAfterOneAndAHalfSeconds()
     {
         var loading = Go("Caricamento").AddComponent<LoadingText>();
         loading.textLoading = Go("Testo", active: false);
@@ -217,7 +217,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job23_PauseMutesResumeQuitRestartAndMenu()
+    public void PauseMutesResumeQuitRestartAndMenu()
     {
         var q = Pause(true);
         Input.held.Add(KeyCode.Escape);
@@ -263,7 +263,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job24_MagnumSwitchOnceUnlockedAndTheRightGunShows()
+    public void MagnumSwitchOnceUnlockedAndTheRightGunShows()
     {
         var locked = Go("Switch").AddComponent<SwitchArma>();
         Engine.Frame();
@@ -289,7 +289,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void Job24_IconsAndShadowsFollowTheWeaponAndStartUpKeys()
+    public void IconsAndShadowsFollowTheWeaponAndStartUpKeys()
     {
         Go("Surv").AddComponent<HaifucileSurv>();
         var rifleOnly = Go("Fucile").AddComponent<haifucile>();

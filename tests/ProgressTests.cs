@@ -6,7 +6,7 @@ using Xunit;
 public class ProgressTests : SceneTest
 {
     [Fact]
-    public void Job11_StoryWavesOpenTheNextGroupThenTheZoneChange()
+    public void StoryWavesOpenTheNextGroupThenTheZoneChange()
     {
         Player();
         var first = Go("Gruppo1").AddComponent<zombieVIvi>();
@@ -37,7 +37,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void Job12_LevelEndSavesHealthAndAmmoAndLoadsTheNextScene()
+    public void LevelEndSavesHealthAndAmmoAndLoadsTheNextScene()
     {
         var start = Go("Inizio").AddComponent<HpMunizioniSave>();
         start.HPinizioLivello = 120;
@@ -64,7 +64,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void Job13_SurviveWavesReplaceAnEmptyGroup()
+    public void SurviveWavesReplaceAnEmptyGroup()
     {
         var wave = Prefab("Ondata");
         Go("Zombie", "ZombieAttivo", wave);
@@ -101,7 +101,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void Job13_SpawnMakesOneGroupWhenNoneAndTheTargetFollows()
+    public void SpawnMakesOneGroupWhenNoneAndTheTargetFollows()
     {
         var wave = Prefab("Ondata");
         Go("Zombie", "ZombieAttivo", wave);
@@ -127,7 +127,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void Job14_KillsShowLevelsAndFortyEndTheShopStage()
+    public void KillsShowLevelsAndFortyEndTheShopStage()
     {
         PlayerPrefs.SetInt("zombieUccisi", 12);
         Go("Azzera").AddComponent<kill0>();
@@ -176,7 +176,7 @@ public class ProgressTests : SceneTest
     [Theory]
     [InlineData(7, 5, 7, true)]
     [InlineData(3, 5, 5, false)]
-    public void Job15_BestScoreIsShownAndBeatenByTheKills(int kills, int best, int saved, bool record)
+    public void BestScoreIsShownAndBeatenByTheKills(int kills, int best, int saved, bool record)
     {
         PlayerPrefs.SetInt("zombieUccisi", kills);
         PlayerPrefs.SetInt("BestScore", best);
@@ -211,7 +211,7 @@ public class ProgressTests : SceneTest
     }
 
     [Fact]
-    public void Job16_GameOverButtonsResetAndReloadAfterTheirDelay()
+    public void GameOverButtonsResetAndReloadAfterTheirDelay()
     {
         GameOverScreen("livello3").RestartLevel();
         Engine.Frame();

@@ -6,7 +6,7 @@ using Xunit;
 public class StoryTests : SceneTest
 {
     [Fact]
-    public void Job25_HandUsesWhatItLooksAt()
+    public void HandUsesWhatItLooksAt()
     {
         Player(pos: new Vector3(0, 0, -10));
         var hand = Go("Mano").AddComponent<mano>();
@@ -43,7 +43,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job26_StruggleDrainsTapsAndWinsAtThreeHundred()
+    public void StruggleDrainsTapsAndWinsAtThreeHundred()
     {
         Player();
         var fight = Go("liberati").AddComponent<liberarsi>();
@@ -76,7 +76,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job27_ThreeRightAnswersInARowShowGo()
+    public void ThreeRightAnswersInARowShowGo()
     {
         var car = Go("Auto").AddComponent<minigamecar>();
         car.GO = Go("Via");
@@ -91,7 +91,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job28_TimersCountDownHideAndEndTheGame()
+    public void TimersCountDownHideAndEndTheGame()
     {
         var countdown = Go("Tempo").AddComponent<timer>();
         countdown.gameObject.AddComponent<Text>();
@@ -115,7 +115,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job29_StoryTriggersReactToTheirOwnTagOnly()
+    public void StoryTriggersReactToTheirOwnTagOnly()
     {
         var words = Go("Scritte").At(new Vector3(0, 0, 0), 1, true).AddComponent<colliderscritte>();
         words.scritta1 = Go("Scritta", active: false);
@@ -152,7 +152,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job30_AnimatorBoolsSoundsAndLink()
+    public void AnimatorBoolsSoundsAndLink()
     {
         var menu = Go("Menu").AddComponent<controMenu>();
         var menuAnim = menu.gameObject.AddComponent<Animator>();

@@ -5,7 +5,7 @@ using Xunit;
 public class ZombieTests : SceneTest
 {
     [Fact]
-    public void Job04_ZombieDiesIntoAPosedRagdollAndCounts()
+    public void ZombieDiesIntoAPosedRagdollAndCounts()
     {
         PlayerPrefs.SetString("difficoltà", "normale");
         Player();
@@ -40,7 +40,7 @@ public class ZombieTests : SceneTest
     }
 
     [Fact]
-    public void Job05_ZombieInReachScratchesShakesAndHurts()
+    public void ZombieInReachScratchesShakesAndHurts()
     {
         PlayerPrefs.SetString("difficoltà", "normale");
         Player(survive: true);
@@ -77,7 +77,7 @@ public class ZombieTests : SceneTest
     }
 
     [Fact]
-    public void Job06_ZombieWalksToItsTargetAndStops()
+    public void ZombieWalksToItsTargetAndStops()
     {
         var goal = Go("Goal");
         var walker = Go("Walker", pos: new Vector3(0, 0, 10)).AddComponent<zombie_Move>();
@@ -97,7 +97,7 @@ public class ZombieTests : SceneTest
     }
 
     [Fact]
-    public void Job07_PlayerFollowsTheTargetAndWakesItsZombies()
+    public void PlayerFollowsTheTargetAndWakesItsZombies()
     {
         Player();
         var follow = player.AddComponent<PlayerFollowTarget>();
@@ -120,7 +120,7 @@ public class ZombieTests : SceneTest
     }
 
     [Fact]
-    public void Job09_BarrelBlastHurtsPushesAndIsGone()
+    public void BarrelBlastHurtsPushesAndIsGone()
     {
         Player(survive: true);
         var z = Zombie(new Vector3(2, 0, 6));
@@ -150,7 +150,7 @@ public class ZombieTests : SceneTest
     }
 
     [Fact]
-    public void Job10_BlastTriggerKillsZombiesAndEndsTheStoryPlayer()
+    public void BlastTriggerKillsZombiesAndEndsTheStoryPlayer()
     {
         Player();
         var trap = Go("Trappola").At(new Vector3(0, 0, 20), 1, true);
