@@ -427,7 +427,7 @@ public class Gun : MonoBehaviour {
                             Destroy(Hit.collider.gameObject);
                         }
 
-                        Quaternion rotatione = UnityEngine.Quaternion.FromToRotation(Vector3.up, Hit.normal);
+                        Quaternion rotatione = Quaternion.FromToRotation(Vector3.up, Hit.normal);
 
 
                         if (Hit.transform.GetComponent<Rigidbody>())
@@ -443,8 +443,8 @@ public class Gun : MonoBehaviour {
                         {
                             // The small normal offset keeps the decal just above the surface;
                             // parenting makes it follow a moving target.
-                            Transform impactGimmick = Transform.Instantiate(metalHit, Hit.point + Hit.normal * 0.001f, rotatione) as Transform;
-                            (impactGimmick as Transform).transform.parent = Hit.transform;
+                            Transform impactGimmick = Transform.Instantiate(metalHit, Hit.point + Hit.normal * 0.001f, rotatione);
+                            impactGimmick.parent = Hit.transform;
                             Transform.Instantiate(MetalSparks, Hit.point + Hit.normal * 0.01f, rotatione);
                         }
 
@@ -534,7 +534,7 @@ public class Gun : MonoBehaviour {
                             Destroy(Hit.collider.gameObject);
                         }
 
-                        Quaternion rotatione = UnityEngine.Quaternion.FromToRotation(Vector3.up, Hit.normal);
+                        Quaternion rotatione = Quaternion.FromToRotation(Vector3.up, Hit.normal);
 
 
                         if (Hit.transform.GetComponent<Rigidbody>())
@@ -546,8 +546,8 @@ public class Gun : MonoBehaviour {
 
                         if (Hit.collider.material.staticFriction == 0.2f)
                         {
-                            Transform impactGimmick = Transform.Instantiate(metalHit, Hit.point + Hit.normal * 0.001f, rotatione) as Transform;
-                            (impactGimmick as Transform).transform.parent = Hit.transform;
+                            Transform impactGimmick = Transform.Instantiate(metalHit, Hit.point + Hit.normal * 0.001f, rotatione);
+                            impactGimmick.parent = Hit.transform;
                             Transform.Instantiate(MetalSparks, Hit.point + Hit.normal * 0.01f, rotatione);
                         }
 

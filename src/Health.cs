@@ -50,17 +50,17 @@ public class Health : MonoBehaviour {
 				if(timeout >= 2)
 				{
 					// Records the level name before leaving the scene.
-					PlayerPrefs.SetString("UltimoLivello", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+					PlayerPrefs.SetString("UltimoLivello", SceneManager.GetActiveScene().name);
 
 	                if (!isSurviveMode)
 	                {
 	                    Interstitial.GetComponent<AdInterstitial>().ShowInter();
-	                    UnityEngine.SceneManagement.SceneManager.LoadScene("GameOver");
+	                    SceneManager.LoadScene("GameOver");
 	                }
 	                else
 	                {
 	                    Interstitial.GetComponent<AdInterstitial>().ShowInter();
-	                    UnityEngine.SceneManagement.SceneManager.LoadScene("gameOverSurv");
+	                    SceneManager.LoadScene("gameOverSurv");
 	                }
 				}
 			}

@@ -20,7 +20,7 @@ public class Zombie_Destroy : MonoBehaviour {
     public string difficoltà;
     public string ArmaInUso;
 
-    private int a;
+    private int score;
 
     public bool isSurvivorMode;
 	
@@ -139,13 +139,13 @@ public class Zombie_Destroy : MonoBehaviour {
             Destroy(gameObject);
             if (ragdoll)
             {
-                Transform ragdollCopy = Instantiate(ragdoll, transform.position, transform.rotation) as Transform;
+                Transform ragdollCopy = Instantiate(ragdoll, transform.position, transform.rotation);
                 CopyTransformsRecurse(transform, ragdollCopy);
             }
 			// A missing "Score" reads as 0, so each kill adds exactly one.
-			a = PlayerPrefs.GetInt("Score");
-			a = a+1;
-			PlayerPrefs.SetInt("Score", a);
+			score = PlayerPrefs.GetInt("Score");
+			score = score+1;
+			PlayerPrefs.SetInt("Score", score);
 		}
 	}
 		

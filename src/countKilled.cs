@@ -43,7 +43,7 @@ public class countKilled : MonoBehaviour
             {
                 // The difficulty is written every frame while counting, so the last stage flag
                 // that is set decides it.
-                PlayerPrefs.SetString("difficolt\u00E0", "facile");
+                PlayerPrefs.SetString("difficoltà", "facile");
                 if (Killedzombie >= 10)
                 {
                     level.text = 2.ToString();
@@ -72,7 +72,7 @@ public class countKilled : MonoBehaviour
 
             if (pubStage == true)
             {
-                PlayerPrefs.SetString("difficolt\u00E0", "normale");
+                PlayerPrefs.SetString("difficoltà", "normale");
                 if (Killedzombie >= 10)
                 {
                     level.text = 2.ToString();
@@ -111,7 +111,7 @@ public class countKilled : MonoBehaviour
 
             if (Colosseo == true)
             {
-                PlayerPrefs.SetString("difficolt\u00E0", "difficile");
+                PlayerPrefs.SetString("difficoltà", "difficile");
                 if (Killedzombie >= 10)
                 {
                     level.text = 2.ToString();

@@ -60,7 +60,7 @@ public class mano : MonoBehaviour
             timeout = 0f;
             // Adds a small random offset of up to plus or minus Accuracy on x and y, so with 0.01
             // the ray can stray by about 0.01 units for each unit forward.
-            var spreadVariation = new Vector3(Random.Range(-Accuracy, Accuracy), Random.Range(-Accuracy, Accuracy), 00.0f);
+            var spreadVariation = new Vector3(Random.Range(-Accuracy, Accuracy), Random.Range(-Accuracy, Accuracy), 0f);
             var fwd = camera1.TransformDirection(Vector3.forward + spreadVariation);
             _rateofSpeed = 0;
 
@@ -117,7 +117,7 @@ public class mano : MonoBehaviour
     public void UsaMano()
     {
             timeout = 0f;
-            var spreadVariation = new Vector3(Random.Range(-Accuracy, Accuracy), Random.Range(-Accuracy, Accuracy), 00.0f);
+            var spreadVariation = new Vector3(Random.Range(-Accuracy, Accuracy), Random.Range(-Accuracy, Accuracy), 0f);
             var fwd = camera1.TransformDirection(Vector3.forward + spreadVariation);
             _rateofSpeed = 0;
 

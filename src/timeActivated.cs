@@ -19,7 +19,7 @@ void Start ()
 	void Update ()
     {
         // Scaled time, so the countdown stops during pause.
-        timer -= Time.deltaTime * (float)1.0;
+        timer -= Time.deltaTime * 1f;
 
         if (timer <= 0f)
         {
