@@ -20,8 +20,7 @@ public class SpawnGruppi : MonoBehaviour
     {
         // Matches by exact name; the copy is named "GruppiZombies" too, since an instantiated
         // prefab is named with "(Clone)" and would be made again every frame.
-        GameObject GG = GameObject.Find("GruppiZombies");
-        if (GG == null)
+        if (GameObject.Find("GruppiZombies") == null)
         {
             Instantiate(gruppodacreare).name = "GruppiZombies";
         }

@@ -6,14 +6,14 @@ using UnityEngine;
 public class SwitchArma : MonoBehaviour
 {
 
-    private int i;
-    private int a;
+    private int puoiMagnum;
+    private int magnum;
 
     void Awake ()
     {
-        i = PlayerPrefs.GetInt("PuoiMagnum", 0);
+        puoiMagnum = PlayerPrefs.GetInt("PuoiMagnum", 0);
 
-        if (i == 1)
+        if (puoiMagnum == 1)
         {
             gameObject.SetActive(true);
         }
@@ -26,12 +26,12 @@ public class SwitchArma : MonoBehaviour
     // Update is called once per frame
     void Update () {
         // The value is cached each frame and read by SwithArma.
-        a = PlayerPrefs.GetInt("Magnum", 0);
+        magnum = PlayerPrefs.GetInt("Magnum", 0);
     }
 
     public void SwithArma()
     {
-            if (a == 0)
+            if (magnum == 0)
             {
                 PlayerPrefs.SetInt("Magnum", 1);
             }

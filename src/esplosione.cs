@@ -14,7 +14,7 @@ public class esplosione : MonoBehaviour {
 
 
         // Spawned at this object's position with no rotation.
-        GameObject Expl = Instantiate(Esplosione_prefab, gameObject.transform.position, Quaternion.identity);
+        Instantiate(Esplosione_prefab, gameObject.transform.position, Quaternion.identity);
         esplo.SetActive(true);
     }
     public void autoDistruzione()

@@ -15,16 +15,16 @@ public class scetazonaSurvivor : MonoBehaviour
     public GameObject colo;
     public GameObject colo1;
 
-    int p;
-    int c;
+    int pubSbloccato;
+    int colosseoSbloccato;
 
     // Use this for initialization
     void Start ()
     {
-        p = PlayerPrefs.GetInt("pub", 0);
-        c = PlayerPrefs.GetInt("colosseo", 0);
+        pubSbloccato = PlayerPrefs.GetInt("pub", 0);
+        colosseoSbloccato = PlayerPrefs.GetInt("colosseo", 0);
 
-        if (p == 0)
+        if (pubSbloccato == 0)
         {
             pub.SetActive(true);
             pub1.SetActive(false);
@@ -35,7 +35,7 @@ public class scetazonaSurvivor : MonoBehaviour
             pub1.SetActive(true);
         }
 
-        if (c == 0)
+        if (colosseoSbloccato == 0)
         {
             colo.SetActive(true);
             colo1.SetActive(false);
@@ -59,10 +59,10 @@ public class scetazonaSurvivor : MonoBehaviour
     /// </summary>
     public void Attivasceltasurv()
     {
-        p = PlayerPrefs.GetInt("pub", 0);
-        c = PlayerPrefs.GetInt("colosseo", 0);
+        pubSbloccato = PlayerPrefs.GetInt("pub", 0);
+        colosseoSbloccato = PlayerPrefs.GetInt("colosseo", 0);
 
-        if (p == 0)
+        if (pubSbloccato == 0)
         {
             pub.SetActive(true);
             pub1.SetActive(false);
@@ -73,7 +73,7 @@ public class scetazonaSurvivor : MonoBehaviour
             pub1.SetActive(true);
         }
 
-        if (c == 0)
+        if (colosseoSbloccato == 0)
         {
             colo.SetActive(true);
             colo1.SetActive(false);

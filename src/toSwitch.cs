@@ -6,16 +6,16 @@ using UnityEngine;
 public class toSwitch : MonoBehaviour
 {
 
-    private int i;
+    private int puoiMagnum;
 
     public GameObject switchText;
 
     // Use this for initialization
     void Awake ()
     {
-        i = PlayerPrefs.GetInt("PuoiMagnum", 0);
+        puoiMagnum = PlayerPrefs.GetInt("PuoiMagnum", 0);
 
-        if(i == 1)
+        if(puoiMagnum == 1)
         {
             switchText.SetActive(true);
         }

@@ -34,11 +34,11 @@ public class zombieVIvi : MonoBehaviour {
     IEnumerator cambiaVisuale()
     {
         yield return new WaitForSeconds(1.0f);
-        GameObject goes = GameObject.FindGameObjectWithTag("Player");
-        GameObject go = GameObject.FindGameObjectWithTag("GuardaQui");
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        GameObject guardaQui = GameObject.FindGameObjectWithTag("GuardaQui");
         GameObject cam = GameObject.FindGameObjectWithTag("MainCamera");
-        goes.transform.rotation = Quaternion.Slerp(goes.transform.rotation, Quaternion.LookRotation(go.transform.position - transform.position), 10 * Time.deltaTime);
-        goes.GetComponent<MouseLook>().enabled = false;
+        player.transform.rotation = Quaternion.Slerp(player.transform.rotation, Quaternion.LookRotation(guardaQui.transform.position - transform.position), 10 * Time.deltaTime);
+        player.GetComponent<MouseLook>().enabled = false;
         cam.GetComponent<MouseLook>().enabled = false;
         
     }
